@@ -25,5 +25,30 @@ namespace monstertower
                 Assert.Equal(-1, game.map[5, 2]);
             }
         }
+
+        [Fact]
+        public void KilledMonsterIsReplacedAndCountsTowardTheLevel()
+        {
+            using (Game1 game = new Game1())
+            {
+                game.RunOneFrame();
+                for (int i = 0; i < 4; i++)
+                    game.play(Keys.Up);
+                Monster first = game.monster;
+                first.Currenthp = 10;
+                game.play(Keys.Space);
+                Assert.NotSame(first, game.monster);
+                Assert.Equal(200, game.monster.Currenthp);
+                Assert.Equal(new[] { 5, 1 }, new[] { game.monster.XPOS, game.monster.YPOS });
+                Assert.Equal(1, game.map[5, 5]);
+                Assert.Equal(-1, game.map[5, 1]);
+                for (int i = 0; i < 9; i++)
+                {
+                    game.monster.Currenthp = 0;
+                    game.play(Keys.H);
+                }
+                Assert.Equal(6, game.hero.LVL);
+            }
+        }
     }
 }

@@ -322,8 +322,6 @@ namespace monstertower
                 monsterpic = monsterpic1;
             else if (d == direction.NORTH)
                 monsterpic = monsterpic2;
-            else
-                monsterpic = monsterpic;
         }
         /// <summary>
         /// Costs 5 MP and restores LVL*5 HP, capped at maximum. At level 5 that is 25 HP. Nothing
@@ -528,8 +526,6 @@ namespace monstertower
                 monsterpic = monsterpic1;
             else if (d == direction.NORTH)
                 monsterpic = monsterpic2;
-            else
-                monsterpic = monsterpic;
 
         }
     }

@@ -369,7 +369,6 @@ namespace monstertower
         public void AI(Creature enemy, int[,] map) 
         {
             Random rand = new Random();
-            bool x;
             int num = rand.Next(4);
             direction d;
             switch (num)
@@ -398,17 +397,17 @@ namespace monstertower
                 {
 
                     if (enemy.YPOS < YPOS)
-                        x = move(direction.NORTH, map);
+                        move(direction.NORTH, map);
                     else
-                        x = move(direction.SOUTH, map);
+                        move(direction.SOUTH, map);
                 }
                 else if ((Math.Abs(enemy.YPOS - YPOS) < Math.Abs(enemy.XPOS - XPOS)) && (Math.Abs(enemy.XPOS - XPOS) > 1))
                 {
 
                     if (enemy.XPOS < XPOS)
-                        x = move(direction.WEST, map);
+                        move(direction.WEST, map);
                     else
-                        x = move(direction.EAST, map);
+                        move(direction.EAST, map);
                 }
 
                 else if (Math.Abs(enemy.YPOS - YPOS) == Math.Abs(enemy.XPOS - XPOS))
@@ -443,26 +442,26 @@ namespace monstertower
                             d = direction.NORTH;
                     }
                     // The result of the move is not used, so a blocked step simply ends the turn.
-                    x = move(d, map);
+                    move(d, map);
                 }
                 else
                 {
                     //ataque melee en el mismo plano, cara al enemigo
-                    int x2 = enemy.XPOS - XPOS;
-                    int y2 = enemy.YPOS - YPOS;
-                    if (y2 == 0 && x2 == 1)
+                    int x = enemy.XPOS - XPOS;
+                    int y = enemy.YPOS - YPOS;
+                    if (y == 0 && x == 1)
                     {
                         turn(direction.EAST);
                     }
-                    else if (y2 == 0 && x2 == -1)
+                    else if (y == 0 && x == -1)
                     {
                         turn(direction.WEST);
                     }
-                    else if (y2 == 1 && x2 == 0)
+                    else if (y == 1 && x == 0)
                     {
                         turn(direction.SOUTH);
                     }
-                    else if (y2 == -1 && x2 == 0)
+                    else if (y == -1 && x == 0)
                     {
                         turn(direction.NORTH);
                     }

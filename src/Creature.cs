@@ -196,15 +196,12 @@ namespace monstertower
         public virtual void turn(direction d)
         {
             FACE = d;
-            return;
         }
         public virtual void attack(Creature enemy)
         {
-            return;
         }
         public virtual void Heal()
         {
-            return;
         }
     }
     /// <summary>
@@ -466,13 +463,11 @@ namespace monstertower
                         turn(direction.NORTH);
                     }
                     attack(enemy);
-                    return;
                 }
             }
             //si el personaje esta fuera de los 5 de radio, se mueve al azar.
             else
                 move(d, map);
-            return;
         }
         public override void attack(Creature enemy)
         {
@@ -509,7 +504,6 @@ namespace monstertower
                     enemy.Currenthp -= damage;
                 }
             }
-            else { return; }
         }
         /// <summary>
         /// Same mapping of images to directions as player.turn.

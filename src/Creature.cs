@@ -387,7 +387,7 @@ namespace monstertower
                     break;
             }
             // The chase applies when either axis gap is under 5.
-            if (((Math.Abs(enemy.YPOS - YPOS) < 5 || Math.Abs(enemy.XPOS - XPOS) < 5)))
+            if (Math.Abs(enemy.YPOS - YPOS) < 5 || Math.Abs(enemy.XPOS - XPOS) < 5)
             {
                 //si el personaje esta en el diametro de vision de 5 radio, persigue
                 if ((Math.Abs(enemy.YPOS - YPOS) > 1) && (Math.Abs(enemy.YPOS - YPOS) > Math.Abs(enemy.XPOS - XPOS)))
